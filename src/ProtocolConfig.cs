@@ -63,9 +63,7 @@ namespace Utilities {
         public void load() {
             StreamFormatter reader = new StreamFormatter();
 
-            // Reads configName, not configPath; load(string) only stores the path before calling
-            // here.
-            configTable = reader.read(configName);
+            configTable = reader.read(configPath + configName + configExtension);
 
             // Support old file format:
             Hashtable listenerTable = (Hashtable) configTable["Listeners"];
@@ -85,7 +83,7 @@ namespace Utilities {
         public void save() {
             StreamFormatter writer = new StreamFormatter();
 
-            writer.write(configName, configTable);
+            writer.write(configPath + configName + configExtension, configTable);
         }
     }
 }

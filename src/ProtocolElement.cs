@@ -1,0 +1,4 @@
+namespace Utilities {
+    public class ProtocolElement {
+    }
+}
