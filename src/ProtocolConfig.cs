@@ -74,10 +74,10 @@ namespace Utilities {
                 configTable.Remove("Listeners");  // Eliminate old format
             }
 
-            // A missing section leaves this table null, and the appProperty lookups below then
-            // throw.
+            // A missing Topics section leaves that table null; a missing AppConfig gets an empty
+            // one, so the appProperty lookups give their defaults.
             _topicTable = (Hashtable) configTable["Topics"];
-            _appTable = (Hashtable) configTable["AppConfig"];
+            _appTable = (Hashtable) (configTable["AppConfig"] ??= new Hashtable());
         }
 
         public void save() {

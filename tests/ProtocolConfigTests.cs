@@ -28,6 +28,10 @@ public class ProtocolConfigTests {
         Assert.Equal(0, config.appPropertyInt("None"));
         Assert.False(config.appPropertyBoolean("None"));
         Assert.Throws<FormatException>(() => config.appPropertyInt("Bad"));
+        config = load(folderWith("[Topics]\n"));
+        Assert.Equal("", config.appPropertyValue("Title"));
+        Assert.Equal(0, config.appPropertyInt("Port"));
+        Assert.False(config.appPropertyBoolean("Logging"));
     }
 
     [Fact]
