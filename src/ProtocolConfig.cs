@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Utilities;
 
 namespace Utilities {
     public class ProtocolConfig {
